@@ -36,7 +36,7 @@ public class LoadMainScene : MonoBehaviour
 
         // 86400000 × 3 = 259200000 ms, three days out.
         LocalNotification.SendNotification(
-            1,
+            2,
             86400000L * 3,
             "Infinite Golf",
             "Take a break, make a putt⛳",

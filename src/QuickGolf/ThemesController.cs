@@ -122,11 +122,11 @@ namespace QuickGolf
             // Menu order comes from each theme's orderInMenu. OrderBy is stable, so themes with
             // equal values keep their load order.
             ListThemes = ListThemes.OrderBy(o => o.menuSettings.orderInMenu).ToList();
-            // On first run the first theme in menu order becomes the saved choice. At least one
-            // theme must load, or indexing the empty list throws.
+            // On first run the first theme in menu order becomes the saved choice, lowercase as
+            // SetTheme stores it. At least one theme must load, or indexing the empty list throws.
             if (string.IsNullOrEmpty(PrefsCenter.CurrentTheme))
             {
-                PrefsCenter.CurrentTheme = ListThemes[0].name;
+                PrefsCenter.CurrentTheme = ListThemes[0].name.ToLower();
             }
             
             foreach (ThemesType themeType in Enum.GetValues(typeof(ThemesType)))

@@ -1,0 +1,6 @@
+namespace QuickGolf
+{
+    public static class Constants {
+        public const string _themesSettings = "ThemesSettings";
+    }
+}

@@ -1,0 +1,6 @@
+namespace QuickGolf
+{
+    public class InitData
+    {
+    }
+}

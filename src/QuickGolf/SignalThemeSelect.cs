@@ -1,0 +1,7 @@
+using Zenject;
+
+namespace QuickGolf
+{
+    public class SignalThemeSelect : Signal<string, SignalThemeSelect> {
+    }
+}
