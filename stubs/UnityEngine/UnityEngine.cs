@@ -183,10 +183,10 @@ namespace UnityEngine
                 .Select(f => Asset<T>(f, Path.GetFileNameWithoutExtension(f))).ToArray() : new T[0];
         }
 
-        static T Asset<T>(string file, string path) where T : Object
+        static T Asset<T>(string file, string name) where T : Object
         {
             T asset = (T)Activator.CreateInstance(typeof(T));
-            asset.name = path;
+            asset.name = name;
             if (asset is TextAsset textAsset)
             {
                 textAsset.text = File.ReadAllText(file);

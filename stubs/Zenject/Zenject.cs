@@ -75,6 +75,7 @@ namespace Zenject
     public class SceneContext : MonoBehaviour
     {
         public DiContainer Container { get; private set; }
+        List<ITickable> tickables;
 
         void Start()
         {
@@ -85,9 +86,10 @@ namespace Zenject
                 installer.InstallBindings();
             }
             Container.ResolveAll<IInitializable>().ForEach(i => i.Initialize());
+            tickables = Container.ResolveAll<ITickable>();
         }
 
-        void Update() { Container.ResolveAll<ITickable>().ForEach(t => t.Tick()); }
+        void Update() { tickables.ForEach(t => t.Tick()); }
 
         void OnDestroy() { Container.ResolveAll<IDisposable>().ForEach(d => d.Dispose()); }
     }
