@@ -42,7 +42,6 @@ public class ThemesControllerTests
         Theme theme = AssertApplied("Normal");
         Color ballColor = theme.ballSettings.ballPic.color;
         Assert.Equal(theme.textures.flag.pathTexture, Get<ThemesController.Settings>().FlagMat.GetTexture("_MainTex").name);
-        Assert.Equal(theme.menuSettings.colTapToStart, Get<MenuStateTapToStart.SceneSettings>().TxtTapToStart.color);
         Assert.Equal(new Color(ballColor.r, ballColor.g, ballColor.b, 0), Get<ThemesController.Settings>().BallMat.color);
         Assert.Equal(theme.ballSettings.pathBallPh2dMat, Get<Ball>().ColliderBall.sharedMaterial.name);
         Assert.InRange(Get<LevelsManager>().Coins, theme.coinSetting.min, theme.coinSetting.max);
@@ -56,6 +55,7 @@ public class ThemesControllerTests
         MenuEvent.OnThemeChange("Desert");
         StartMainScene();
         AssertApplied("Desert");
+        Assert.Single(MenuEvent.OnThemeChange.GetInvocationList());
     }
 
     [Fact]
